@@ -1,0 +1,45 @@
+using UnityEngine;
+
+[RequireComponent(typeof(BoxCollider))]
+public class S9_drag : MonoBehaviour
+{
+    public static bool check;
+
+    private Vector3 screenPoint;
+    private Vector3 offset;
+    private Vector2 pos;
+
+    void OnMouseDown()
+    {
+        pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
+        offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+        iTween.Pause(gameObject);
+        GameObject.Find("btndownsound").GetComponent<AudioSource>().Play();
+        GameObject.Find("arrow").transform.position = new Vector2(GameObject.Find("c" + GameManager.Instance.cow_count).transform.position.x, GameObject.Find("c" + GameManager.Instance.cow_count).transform.position.y + 0.9f);
+        GameObject.Find("arrow").AddComponent<DownArrowEffect>();
+        GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
+    }
+
+    void OnMouseDrag()
+    {
+        if (!check)
+        {
+            Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+            Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+            gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
+        }
+    }
+
+    void OnMouseUp()
+    {
+        Cursor.visible = true;
+        if (!check)
+        {
+            gameObject.transform.position = pos;
+            iTween.Resume(gameObject);
+        }
+        iTween.Stop(GameObject.Find("arrow"));
+        Destroy(GameObject.Find("arrow").GetComponent<DownArrowEffect>());
+        GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
+    }
+}
