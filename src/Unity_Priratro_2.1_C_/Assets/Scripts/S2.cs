@@ -35,6 +35,7 @@ public class S2 : MonoBehaviour
 				} else if (GameManager.Instance.crack_count == 4 || GameManager.Instance.crack_count == 5 || GameManager.Instance.crack_count == 6) {
 					GameObject.Find ("handle").GetComponent<Animator> ().Play ("hittingBall");
 				}
+				GameManager.Instance.crack_count++;
 				GameObject.Find ("wreakballButton").GetComponent<tk2dButton> ().enabled = false;
 		}
 
