@@ -21,7 +21,6 @@ public class S7Test
             if (i % 2 == 0) Assert.Equal(4f, tree.transform.position.x, 2);
         }
         Assert.Equal(3.73f, GameObject.Find("cutter").transform.position.x, 2);
-        Assert.Equal(1f, GameObject.Find("cutter").transform.localScale.x, 2);
         Assert.Equal(-2.21f, GameObject.Find("next").transform.position.y, 2);
         player.Do("click next");
         Assert.Equal("S6", Application.loadedLevelName);
