@@ -26,6 +26,19 @@ public class S4Collision : MonoBehaviour {
             gameObject.GetComponent<BoxCollider>().enabled = false;
         }
 
+        if (col.gameObject.name == "kandi")
+        {
+            iTween.Stop(GameObject.Find("arrow"));
+            Destroy(GameObject.Find("arrow").AddComponent<DownArrowEffect>());
+            GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
+            Destroy(col.GetComponent<S4_drag>());
+            iTween.Stop(col.gameObject);
+            col.transform.localScale = new Vector2(1f, 1f);
+            Destroy(col.GetComponent<ScaleBtnEffect>());
+            GameObject.Find("c" + GameManager.Instance.cement_count).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
+            gameObject.GetComponent<BoxCollider>().enabled = false;
+            GameObject.Find("S4").GetComponent<S4>().kandiPosition();
+        }
     }
 
     public void afterCollision()
