@@ -10,6 +10,7 @@ public class Player
     // Half the width and height of what the camera shows: the pointer can only press there.
     const float halfWidth = 4.8f, halfHeight = 3.2f;
     public bool stopped;
+    Vector3 grip;
 
     public static void Main(string[] args)
     {
@@ -57,14 +58,14 @@ public class Player
         }
     }
 
-    // Presses on the object, moves the pointer onto the target and keeps it there, then releases.
+    // Presses on the object, moves the pointer so that the object comes onto the target, keeps it there, then releases.
     void Drag(string name, string targetName, float seconds)
     {
         GameObject target = Find(targetName);
         if (target == null || !Press(name)) return;
         for (int i = 0; i < Math.Max(1, Frames(seconds)) && !stopped; i++)
         {
-            Input.mousePosition = target.transform.position - Camera.main.transform.position;
+            Input.mousePosition = target.transform.position + grip - Camera.main.transform.position;
             Engine.Frame();
         }
         Release();
@@ -84,18 +85,21 @@ public class Player
         return found;
     }
 
-    // Puts the pointer on the object and presses, if the object is on screen.
+    // Puts the pointer on the object, or on the part of its collider that is on screen, and presses.
     bool Press(string name)
     {
         GameObject pressed = Find(name);
         if (pressed == null) return false;
-        Vector3 point = pressed.transform.position - Camera.main.transform.position;
-        if (Math.Abs(point.x) > halfWidth || Math.Abs(point.y) > halfHeight)
+        Vector3 camera = Camera.main.transform.position, position = pressed.transform.position;
+        Vector3 point = new Vector3(Mathf.Clamp(position.x - camera.x, -halfWidth, halfWidth), Mathf.Clamp(position.y - camera.y, -halfHeight, halfHeight), 0);
+        grip = camera + point - position;
+        var collider = pressed.GetComponent<Collider>();
+        if ((grip.x != 0 || grip.y != 0) && (collider == null || !collider.bounds.Contains(new Vector3(position.x + grip.x, position.y + grip.y, collider.bounds.center.z))))
         {
-            Console.WriteLine("error: " + name + " is off screen at " + pressed.transform.position);
+            Console.WriteLine("error: " + name + " is off screen at " + position);
             return false;
         }
-        Input.mousePosition = new Vector3(point.x, point.y, 0);
+        Input.mousePosition = point;
         Input.mouseHeld = true;
         Engine.Frame();
         return true;

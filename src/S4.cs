@@ -39,7 +39,7 @@ public class S4 : MonoBehaviour
         }
         else if (GameManager.Instance.wall_count == 23)
         {
-            iTween.MoveTo(GameObject.Find("tk2dCamera"), iTween.Hash("x", -2f, "time", 1f, "easetype", iTween.EaseType.linear,
+            iTween.MoveTo(GameObject.Find("tk2dCamera"), iTween.Hash("x",0f, "time", 1f, "easetype", iTween.EaseType.linear,
                           "oncomplete", string.Empty, "oncompletetarget", this.gameObject));
         }
         else if (GameManager.Instance.wall_count == 12 || GameManager.Instance.wall_count == 22)

@@ -4,7 +4,7 @@ using UnityEngine;
 public static partial class Scenes
 {
     // The camera's side (Left x -2, Centre 0, Right 2) at each cement step 1–27 and at each wall piece 1–29.
-    const string cementSides = "LLRRLLRRLLRRCCCCCCLRLRLRLRC", wallSides = "LLRRLLRRLLRRCCLRLRLRLRCLCCCCC";
+    const string cementSides = "LLRRLLRRLLRRCCCCCCLRLRLRLRC", wallSides = "LLRRLLRRLLRRCCLRLRLRLRCCCCCCC";
 
     static void S4()
     {
@@ -24,7 +24,8 @@ public static partial class Scenes
         for (int i = 1; i <= wallSides.Length; i++)
         {
             Obj(i + "_shadow", 2 * ("LCR".IndexOf(wallSides[i - 1]) - 1) + (i % 3 - 1) * 1.5f, 1).Sprite(0);
-            Obj("" + i, 0, -5).Sprite().Tagged("wall"); // below the screen until S4.pos() brings it in
+            // Below the screen until S4.pos() brings it in; a wall is wide: at x -6 with the camera at 0 its right end shows.
+            Obj("" + i, 0, -5).Sprite().Tagged("wall").Box(true, 3, 1.5f);
         }
         for (int i = 1; i <= 5; i++)
         {
