@@ -92,9 +92,9 @@ public class Player
         if (pressed == null) return false;
         Vector3 camera = Camera.main.transform.position, position = pressed.transform.position;
         Vector3 point = new Vector3(Mathf.Clamp(position.x - camera.x, -halfWidth, halfWidth), Mathf.Clamp(position.y - camera.y, -halfHeight, halfHeight), 0);
-        grip = camera + point - position;
+        grip = new Vector3(camera.x + point.x - position.x, camera.y + point.y - position.y, 0);
         var collider = pressed.GetComponent<Collider>();
-        if ((grip.x != 0 || grip.y != 0) && (collider == null || !collider.bounds.Contains(new Vector3(position.x + grip.x, position.y + grip.y, collider.bounds.center.z))))
+        if ((grip.x != 0 || grip.y != 0) && (collider == null || !collider.bounds.Contains(collider.bounds.center + grip)))
         {
             Console.WriteLine("error: " + name + " is off screen at " + position);
             return false;

@@ -233,7 +233,7 @@ namespace UnityEngine
     {
         readonly List<(string state, float time, GameObject receiver, string method, object value)> events = new List<(string, float, GameObject, string, object)>();
         string defaultState;
-        public string state { get; private set; }
+        string state;
         float time;
 
         public void AddEvent(string state, float time, GameObject receiver, string method, object value = null)
