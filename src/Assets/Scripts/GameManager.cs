@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class GameManager
 {
     public static GameManager Instance = new GameManager();
