@@ -46,11 +46,9 @@ public static partial class Scenes
         return go;
     }
 
-    static GameObject Sprite(this GameObject go, float alpha = 1, string name = null)
+    static GameObject Sprite(this GameObject go, float alpha = 1)
     {
-        var sprite = go.AddComponent<tk2dSprite>();
-        sprite.color = new Color(1, 1, 1, alpha);
-        sprite.spriteName = name;
+        go.AddComponent<tk2dSprite>().color = new Color(1, 1, 1, alpha);
         return go;
     }
 
@@ -67,12 +65,6 @@ public static partial class Scenes
         var box = go.AddComponent<BoxCollider>();
         box.enabled = enabled;
         box.size = new Vector3(width, height, 1);
-        return go;
-    }
-
-    static GameObject Box2D(this GameObject go, float width = 1, float height = 1)
-    {
-        go.AddComponent<BoxCollider2D>().size = new Vector3(width, height, 0);
         return go;
     }
 

@@ -11,8 +11,8 @@ public static partial class Scenes
         GameObject crane = Obj("crane1", -15, -0.5f);
         Obj("t1", -15.5f, -1.5f, 0, crane);
         Obj("t2", -14.5f, -1.5f, 0, crane);
-        Obj("btnfwd", 3.8f, -2.4f, 0, camera).Sprite().Box2D();
-        Obj("btnback", -3.8f, -2.4f, 0, camera).Sprite().Box2D();
+        Obj("btnfwd", 3.8f, -2.4f, 0, camera).Sprite().Add<BoxCollider2D>();
+        Obj("btnback", -3.8f, -2.4f, 0, camera).Sprite().Add<BoxCollider2D>();
         Obj("DepthMask1", -14, 0);
         Obj("DepthMask2", 8, 0);
         Obj("trash", 3, -1.5f).Clipped(1, 0);
