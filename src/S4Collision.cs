@@ -15,7 +15,7 @@ public class S4Collision : MonoBehaviour {
         if (col.gameObject.name == "hammer")
         {
             iTween.Stop(GameObject.Find("arrow"));
-            Destroy(GameObject.Find("arrow").AddComponent<DownArrowEffect>());
+            Destroy(GameObject.Find("arrow").GetComponent<DownArrowEffect>());
             GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
             Destroy(col.GetComponent<S4_drag>());
             iTween.Stop(col.gameObject);
@@ -29,7 +29,7 @@ public class S4Collision : MonoBehaviour {
         if (col.gameObject.name == "kandi")
         {
             iTween.Stop(GameObject.Find("arrow"));
-            Destroy(GameObject.Find("arrow").AddComponent<DownArrowEffect>());
+            Destroy(GameObject.Find("arrow").GetComponent<DownArrowEffect>());
             GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
             Destroy(col.GetComponent<S4_drag>());
             iTween.Stop(col.gameObject);

@@ -85,14 +85,14 @@ public class S4_drag : MonoBehaviour
 		if (gameObject.transform.name == "kandi")
 		{
 			iTween.Stop(GameObject.Find("arrow"));
-			Destroy(GameObject.Find("arrow").AddComponent<DownArrowEffect>());
+			Destroy(GameObject.Find("arrow").GetComponent<DownArrowEffect>());
 			GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 		}
 
 		if (gameObject.transform.name == "hammer")
 		{
 			iTween.Stop(GameObject.Find("arrow"));
-			Destroy(GameObject.Find("arrow").AddComponent<DownArrowEffect>());
+			Destroy(GameObject.Find("arrow").GetComponent<DownArrowEffect>());
 			GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 		}
 

@@ -21,6 +21,7 @@ public class S5_collision : MonoBehaviour
             else
             {
                 GameObject.Find("spraySound").GetComponent<AudioSource>().Stop();
+                GameObject.Find("sprayParticles").GetComponent<ParticleSystem>().Stop();
                 Destroy(GameObject.Find("spray").GetComponent<S4_drag>());
                 GameObject.Find("spray").GetComponent<BoxCollider>().enabled = false;
                 gameObject.GetComponent<BoxCollider>().enabled = false;

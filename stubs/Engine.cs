@@ -79,7 +79,8 @@ namespace UnityEngine
             }
         }
 
-        // Every pair of enabled 3D colliders whose bounds overlap in x and y.
+        // Every pair of enabled 3D colliders whose bounds overlap in x and y. As in Unity, a collider turned off,
+        // destroyed or on an object made inactive while touching sends no OnTriggerExit.
         static void Triggers()
         {
             var colliders = Active<Collider>().Where(c => c.enabled && !(c is BoxCollider2D)).ToList();
@@ -89,9 +90,11 @@ namespace UnityEngine
                     if (colliders[i].gameObject != colliders[j].gameObject && Overlap(colliders[i].bounds, colliders[j].bounds))
                         now.Add((colliders[i], colliders[j]));
             foreach (var pair in now) Touch(pair, touching.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
-            foreach (var pair in touching.Where(p => !now.Contains(p))) Touch(pair, "OnTriggerExit");
+            foreach (var pair in touching.Where(p => !now.Contains(p) && Live(p.Item1) && Live(p.Item2))) Touch(pair, "OnTriggerExit");
             touching = now;
         }
+
+        static bool Live(Collider c) => c.enabled && c.gameObject.activeInHierarchy && c.gameObject.components.Contains(c);
 
         static void Touch((Collider a, Collider b) pair, string message)
         {

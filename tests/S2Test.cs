@@ -21,7 +21,10 @@ public class S2Test
         Assert.Equal(3, GameManager.Instance.collision_count);
         player.Do("wait 4");
         Assert.Equal(-6.53f, GameObject.Find("crane1").transform.position.x, 2);
-        foreach (string line in new[] { "hold btnfwd 6.5", "wait 2.5", "hold btnback 7", "wait 3.2", "click next" }) player.Do(line);
+        foreach (string line in new[] { "hold btnfwd 6.5", "wait 2.5", "hold btnback 7" }) player.Do(line);
+        Assert.Equal(GameObject.Find("s3").GetComponent<tk2dClippedSprite>().ClipRect.width, GameObject.Find("s4").GetComponent<tk2dClippedSprite>().ClipRect.width);
+        player.Do("wait 3.2");
+        player.Do("click next");
         Assert.Equal("S1", Application.loadedLevelName);
         Assert.Equal(1, PlayerPrefs.GetInt("level2"));
     }

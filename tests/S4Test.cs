@@ -33,6 +33,7 @@ public class S4Test
         Assert.Equal(30, GameManager.Instance.wall_count);
         Assert.Equal(6, GameManager.Instance.hammerCollider);
         Assert.Equal(-7f, GameObject.Find("kandi").transform.position.x, 2);
+        Assert.Null(GameObject.Find("arrow").GetComponent<DownArrowEffect>());
         Assert.Equal(4.04f, GameObject.Find("next").transform.position.x, 2);
         player.Do("click next");
         Assert.Equal("S5", Application.loadedLevelName);

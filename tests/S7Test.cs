@@ -7,10 +7,12 @@ public class S7Test
     [Fact]
     public void Cutting_the_trees_and_sawing_the_logs_ends_in_S6()
     {
-        var lines = new[] { "wait 1.2" }
-            .Concat(Enumerable.Range(1, 8).SelectMany(i => new[] { "drag cutter c" + i, i < 8 ? "wait 2" : "wait 4" }))
+        Player player = Game.Play("S7", "wait 1.2", "drag cutter c1");
+        Assert.Equal(1f, GameObject.Find("cutter").transform.localScale.x);
+        var lines = new[] { "wait 2" }
+            .Concat(Enumerable.Range(2, 7).SelectMany(i => new[] { "drag cutter c" + i, i < 8 ? "wait 2" : "wait 4" }))
             .Concat(new[] { 2, 4, 6, 8 }.SelectMany(i => new[] { "drag " + i + " intake", "wait 6.2" }));
-        Player player = Game.Play("S7", lines.ToArray());
+        foreach (string line in lines) player.Do(line);
         Assert.Equal(9, GameManager.Instance.cutting_count);
         Assert.Equal(8, GameManager.Instance.log_count);
         for (int i = 1; i <= 8; i++)

@@ -36,7 +36,7 @@ public static partial class Scenes
         Obj("s4", 4, -0.5f).Clipped(1, 1);
         Obj("mask2", 8, 0);
         Obj("trash", 3, -1.5f).Clipped(1, 0);
-        // Where they are once the camera has come to the house (x -0.5); S2.Update looks for the pointer at z -1.
+        // Placed with the camera at its start (x -7), they go with it to the house (x -0.5); S2.Update looks for the pointer at z -1.
         Obj("btnfwd", -3.2f, -2.4f, -1, camera).Sprite(0).Add<BoxCollider2D>();
         Obj("btnback", -11.1f, -2.6f, -1, camera).Sprite(0).Add<BoxCollider2D>();
         Obj("arrow", 0, 1).Sprite(0);

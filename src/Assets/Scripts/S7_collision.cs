@@ -20,7 +20,7 @@ public class S7_collision : MonoBehaviour
 			iTween.Stop(GameObject.Find("cutter"));
 			Destroy(GameObject.Find("cutter").GetComponent<ScaleBtnEffect>());
 			GameObject.Find("arrow2").GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
-			col.gameObject.transform.localScale = new Vector2(1,1);
+			GameObject.Find("cutter").transform.localScale = new Vector2(1,1);
 			gameObject.GetComponent<BoxCollider>().enabled = false;
 			GameObject.Find("anim").GetComponent<Animator>().enabled = false;
 			if(GameManager.Instance.cutting_count == 1 || GameManager.Instance.cutting_count == 3 || GameManager.Instance.cutting_count == 5 || GameManager.Instance.cutting_count == 7)

@@ -243,7 +243,7 @@ public class S2 : MonoBehaviour
 				if (back) {
 						if (GameObject.Find ("crane1").transform.position.x > -3.13f) {
 								GameObject.Find ("s3").GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, GameObject.Find ("s3").GetComponent<tk2dClippedSprite> ().ClipRect.width - 0.1f * Time.deltaTime, 1);
-								GameObject.Find ("s4").GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, GameObject.Find ("s3").GetComponent<tk2dClippedSprite> ().ClipRect.width - 0.1f * Time.deltaTime, 1);
+								GameObject.Find ("s4").GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, GameObject.Find ("s4").GetComponent<tk2dClippedSprite> ().ClipRect.width - 0.1f * Time.deltaTime, 1);
 								GameObject.Find ("trash").GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, 1, GameObject.Find ("trash").GetComponent<tk2dClippedSprite> ().ClipRect.height + 0.1f * Time.deltaTime);
 								GameObject.Find ("crane1").transform.position = new Vector3 (GameObject.Find ("crane1").transform.position.x - 1.5f * Time.deltaTime, GameObject.Find ("crane1").transform.position.y, GameObject.Find ("crane1").transform.position.z);
 								GameObject.Find ("t1").transform.localRotation = Quaternion.Euler (new Vector3 (0, 0, GameObject.Find ("t1").transform.localRotation.eulerAngles.z - 1));
