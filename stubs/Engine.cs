@@ -90,11 +90,9 @@ namespace UnityEngine
                     if (colliders[i].gameObject != colliders[j].gameObject && Overlap(colliders[i].bounds, colliders[j].bounds))
                         now.Add((colliders[i], colliders[j]));
             foreach (var pair in now) Touch(pair, touching.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
-            foreach (var pair in touching.Where(p => !now.Contains(p) && Live(p.Item1) && Live(p.Item2))) Touch(pair, "OnTriggerExit");
+            foreach (var pair in touching.Where(p => !now.Contains(p) && colliders.Contains(p.Item1) && colliders.Contains(p.Item2))) Touch(pair, "OnTriggerExit");
             touching = now;
         }
-
-        static bool Live(Collider c) => c.enabled && c.gameObject.activeInHierarchy && c.gameObject.components.Contains(c);
 
         static void Touch((Collider a, Collider b) pair, string message)
         {
