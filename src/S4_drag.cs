@@ -7,12 +7,14 @@ public class S4_drag : MonoBehaviour
     private Vector3 screenPoint;
     private Vector3 offset;
     Vector2 pos;
+    bool pressed;
     public event Action ActionDownEvent;
     public event Action ActionMoveEvent;
     public event Action ActionUpEvent;
 
     void OnMouseDown()
     {
+        pressed = true;
         pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		iTween.Pause(gameObject);
@@ -43,6 +45,7 @@ public class S4_drag : MonoBehaviour
 
 	void OnMouseDrag()
 	{
+		if (!pressed) return;
         Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 curPosition  = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         gameObject.transform.position = new Vector3 (curPosition.x,curPosition.y,0f);
@@ -74,6 +77,7 @@ public class S4_drag : MonoBehaviour
 
 	void OnMouseUp()
 	{
+		if (!pressed) return;
 		Cursor.visible = true;
 		gameObject.transform.position = pos;
         iTween.Resume(gameObject);

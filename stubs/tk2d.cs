@@ -1,5 +1,5 @@
 // Stand-in for 2D Toolkit (tk2d): sprites keep their colour, sprite name, sorting order and clip rect;
-// an animator is playing or not; a button, while enabled, sends its message to its target when it is clicked.
+// an animator is playing or not; a button, pressed while enabled and let go on it, sends its message to its target.
 using UnityEngine;
 
 public class tk2dBaseSprite : MonoBehaviour
@@ -31,9 +31,15 @@ public class tk2dButton : MonoBehaviour
     public GameObject targetObject;
     public string messageName;
     public int messageValue;
+    bool pressed;
 
+    void OnMouseDown() { pressed = enabled; }
+
+    // A click is a press while the button is enabled, let go on the button: one let go elsewhere is no click.
     void OnMouseUp()
     {
-        if (enabled) targetObject.SendMessage(messageName, messageValue);
+        Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        if (pressed && enabled && GetComponent<Collider>().bounds.Contains(new Vector3(point.x, point.y, transform.position.z)))
+            targetObject.SendMessage(messageName, messageValue);
     }
 }

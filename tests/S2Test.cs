@@ -36,5 +36,9 @@ public class S2Test
         Assert.Equal(-3.87f, GameObject.Find("moving").transform.position.x, 2);
         Assert.Equal(0, GameManager.Instance.collision_count);
         Assert.Equal(0f, GameObject.Find("piece1").GetComponent<tk2dSprite>().color.a);
+        // Held on through the drilling and the ride back: let go, the drill stays at home.
+        Game.Play("S2", knockDown).Do("drag moving piece1 6");
+        Assert.Equal(-2.18f, GameObject.Find("moving").transform.position.y, 2);
+        Assert.Equal(1, GameManager.Instance.collision_count);
     }
 }

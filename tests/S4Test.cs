@@ -24,8 +24,10 @@ public class S4Test
         }
         for (int d = 1; d <= 5; d++)
         {
-            player.Do("drag hammer d" + d);
+            // Held on after the second blow until the hammer comes back: let go, it stays there.
+            player.Do("drag hammer d" + d + (d == 2 ? " 8" : ""));
             player.Do("wait 3");
+            if (d == 2) Assert.Equal(-2.75f, GameObject.Find("hammer").transform.position.y, 2);
         }
         player.Do("wait 1.5");
         for (int i = 1; i <= 27; i++) Assert.Equal(1f, Alpha("c" + i));

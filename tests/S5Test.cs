@@ -6,7 +6,10 @@ public class S5Test
     [Fact]
     public void Painting_the_walls_in_2_and_the_windows_in_3_ends_in_S7()
     {
-        Player player = Game.Play("S5", "wait 0.5", "click btn2", "click wall2", "wait 1.2", "drag spray w2 4", "wait 1.5");
+        // A press on a button let go elsewhere chooses nothing.
+        Player player = Game.Play("S5", "wait 0.5", "drag btn2 spray 1");
+        Assert.Null(GameObject.Find("walls"));
+        foreach (string line in new[] { "click btn2", "click wall2", "wait 1.2", "drag spray w2 4", "wait 1.5" }) player.Do(line);
         Assert.False(GameObject.Find("sprayParticles").GetComponent<ParticleSystem>().isPlaying);
         foreach (string line in new[] { "click btn1", "click window3", "wait 1.2", "drag spray d2 4", "wait 2.5" }) player.Do(line);
         Assert.Equal("w2", GameObject.Find("w2").GetComponent<tk2dSprite>().spriteName);

@@ -38,5 +38,9 @@ public class S9Test
         Game.Play("S9", "wait 2.2", "drag cow5 c2");
         Assert.Equal(-0.08f, GameObject.Find("cow5").transform.position.x, 2);
         Assert.Equal(1, GameManager.Instance.cow_count);
+        // Held on after the cow is in its stall until the next cow walks in: let go, that cow stays where it stands.
+        Game.Play("S9", "wait 2.2", "drag cow5 c1 8");
+        Assert.Equal(-2.38f, GameObject.Find("cow5").transform.position.y, 2);
+        Assert.Equal(2, GameManager.Instance.cow_count);
     }
 }

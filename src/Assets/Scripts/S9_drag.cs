@@ -8,9 +8,11 @@ public class S9_drag : MonoBehaviour
     private Vector3 screenPoint;
     private Vector3 offset;
     private Vector2 pos;
+    private bool pressed;
 
     void OnMouseDown()
     {
+        pressed = true;
         pos = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
         iTween.Pause(gameObject);
@@ -22,6 +24,7 @@ public class S9_drag : MonoBehaviour
 
     void OnMouseDrag()
     {
+        if (!pressed) return;
         if (!check)
         {
             Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
@@ -32,6 +35,7 @@ public class S9_drag : MonoBehaviour
 
     void OnMouseUp()
     {
+        if (!pressed) return;
         Cursor.visible = true;
         if (!check)
         {

@@ -6,9 +6,11 @@ public class S2_drag : MonoBehaviour
 		private Vector3 screenPoint;
 		private Vector3 offset;
 		private Vector2 pos;
+		private bool pressed;
 
 		void OnMouseDown ()
 		{
+				pressed = true;
 				pos = new Vector2 (gameObject.transform.position.x, gameObject.transform.position.y);
 				offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 				iTween.Pause (gameObject);
@@ -21,6 +23,7 @@ public class S2_drag : MonoBehaviour
 
 		void OnMouseDrag ()
 		{
+				if (!pressed) return;
 				Vector3 curScreenPoint = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint) + offset;
 				gameObject.transform.position = new Vector3 (curPosition.x, curPosition.y, 0f);
@@ -28,6 +31,7 @@ public class S2_drag : MonoBehaviour
 
 		void OnMouseUp ()
 		{
+				if (!pressed) return;
 				Cursor.visible = true;
 				gameObject.transform.position = pos;
 				iTween.Resume (gameObject);
