@@ -61,22 +61,31 @@ namespace UnityEngine
 
         static IEnumerable<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>();
 
-        // Press: OnMouseDown to the front-most enabled collider under the pointer; held: OnMouseDrag to it; release: OnMouseUp.
+        // Press: OnMouseDown to the front-most enabled collider under the pointer; held: OnMouseDrag to it;
+        // release: OnMouseUp, then OnMouseUpAsButton if it is let go on that collider.
         static void Mouse()
         {
             if (Input.GetMouseButtonDown(0))
             {
-                Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                pressed = Active<Collider>().Where(c => c.enabled && Overlap(c.bounds, new Bounds { center = point }))
-                    .OrderBy(c => c.transform.position.z).Select(c => c.gameObject).FirstOrDefault();
+                pressed = Pointed();
                 if (pressed != null) Send(pressed, "OnMouseDown", null);
             }
             else if (Input.mouseHeld && pressed != null) Send(pressed, "OnMouseDrag", null);
             else if (Input.GetMouseButtonUp(0) && pressed != null)
             {
+                bool onIt = Pointed() == pressed;
                 Send(pressed, "OnMouseUp", null);
+                if (onIt) Send(pressed, "OnMouseUpAsButton", null);
                 pressed = null;
             }
+        }
+
+        // The object of the front-most enabled collider under the pointer.
+        static GameObject Pointed()
+        {
+            Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            return Active<Collider>().Where(c => c.enabled && Overlap(c.bounds, new Bounds { center = point }))
+                .OrderBy(c => c.transform.position.z).Select(c => c.gameObject).FirstOrDefault();
         }
 
         // Every pair of enabled 3D colliders whose bounds overlap in x and y. As in Unity, a collider turned off,

@@ -36,10 +36,8 @@ public class tk2dButton : MonoBehaviour
     void OnMouseDown() { pressed = enabled; }
 
     // A click is a press while the button is enabled, let go on the button: one let go elsewhere is no click.
-    void OnMouseUp()
+    void OnMouseUpAsButton()
     {
-        Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        if (pressed && enabled && GetComponent<Collider>().bounds.Contains(new Vector3(point.x, point.y, transform.position.z)))
-            targetObject.SendMessage(messageName, messageValue);
+        if (pressed && enabled) targetObject.SendMessage(messageName, messageValue);
     }
 }
