@@ -29,13 +29,14 @@ public class S7Test
     }
 
     [Fact]
-    public void A_cutter_released_before_the_tree_goes_back_and_cuts_nothing()
+    public void A_cutter_released_before_the_tree_or_on_the_wood_machine_goes_back_and_cuts_nothing()
     {
-        Game.Play("S7", "wait 1.2", "drag cutter pos1");
+        Game.Play("S7", "wait 1.2", "drag cutter pos1", "drag cutter intake");
         Vector3 cutter = GameObject.Find("cutter").transform.position;
         Assert.Equal(-1.88f, cutter.x, 2);
         Assert.Equal(-2.3f, cutter.y, 2);
         Assert.Equal(1, GameManager.Instance.cutting_count);
         Assert.False(GameObject.Find("1").GetComponent<Animator>().enabled);
+        Assert.True(GameObject.Find("intake").GetComponent<BoxCollider>().enabled);
     }
 }

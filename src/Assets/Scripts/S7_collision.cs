@@ -12,7 +12,7 @@ public class S7_collision : MonoBehaviour
 	
 	void OnTriggerEnter (Collider col)
 	{
-		if(col.transform.name == "blade")
+		if(col.transform.name == "blade" && gameObject.name == "c" + GameManager.Instance.cutting_count)
 		{
 			Destroy(GameObject.Find("cutter").GetComponent<S7_drag>());
 			Destroy(GameObject.Find("cutter").GetComponent<BoxCollider>());
