@@ -90,9 +90,9 @@ public class Player
     {
         GameObject pressed = Find(name);
         if (pressed == null) return false;
-        Vector3 camera = Camera.main.transform.position, position = pressed.transform.position;
-        Vector3 point = new Vector3(Mathf.Clamp(position.x - camera.x, -halfWidth, halfWidth), Mathf.Clamp(position.y - camera.y, -halfHeight, halfHeight), 0);
-        grip = new Vector3(camera.x + point.x - position.x, camera.y + point.y - position.y, 0);
+        Vector3 position = pressed.transform.position, offset = position - Camera.main.transform.position;
+        Vector3 point = new Vector3(Mathf.Clamp(offset.x, -halfWidth, halfWidth), Mathf.Clamp(offset.y, -halfHeight, halfHeight), 0);
+        grip = new Vector3(point.x - offset.x, point.y - offset.y, 0);
         var collider = pressed.GetComponent<Collider>();
         if ((grip.x != 0 || grip.y != 0) && (collider == null || !collider.bounds.Contains(collider.bounds.center + grip)))
         {

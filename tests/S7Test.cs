@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -29,9 +31,14 @@ public class S7Test
     }
 
     [Fact]
-    public void A_cutter_released_before_the_tree_or_on_the_wood_machine_goes_back_and_cuts_nothing()
+    public void A_cutter_pressed_on_its_way_in_or_released_before_the_tree_or_on_the_wood_machine_cuts_nothing()
     {
-        Game.Play("S7", "wait 1.2", "drag cutter pos1", "drag cutter intake");
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        Game.Play("S7", "wait 0.5", "drag cutter c1", "wait 0.7", "drag cutter pos1", "drag cutter intake");
+        Console.SetOut(console);
+        Assert.DoesNotContain("off screen", output.ToString());
         Vector3 cutter = GameObject.Find("cutter").transform.position;
         Assert.Equal(-1.88f, cutter.x, 2);
         Assert.Equal(-2.3f, cutter.y, 2);
