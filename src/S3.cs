@@ -13,9 +13,9 @@ public class S3 : MonoBehaviour {
 	private bool tankerrotation;
 	
 	private bool waterFilling;
-	private bool concreateFilling;
-	
 	private bool truckMovement;
+	
+	private bool concreateFilling;
 	private bool truckfrwd;
 
 	void Start () {
@@ -134,7 +134,7 @@ public class S3 : MonoBehaviour {
 	
 	void step8b()
 	{
-		concreateFilling = true;
+		truckMovement = true;
 		rotation = false;		
 	}
 	
@@ -151,7 +151,7 @@ public class S3 : MonoBehaviour {
 	
 	void step9a()
 	{
-		truckMovement = true;
+		concreateFilling = true;
 	}
 	
 	void step10()
@@ -204,8 +204,7 @@ public class S3 : MonoBehaviour {
 				Vector3 objPos ;
 				objPos  = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				objPos.z = GameObject.Find("btnfwd").transform.position.z;
-				bool rt = GameObject.Find("btnfwd").GetComponent<BoxCollider2D>().bounds.Contains(objPos);
-				if(rt)
+				if(GameObject.Find("btnfwd").GetComponent<BoxCollider2D>().bounds.Contains(objPos))
 				{
 					if(!GameObject.Find("Dust").GetComponent<ParticleSystem>().isPlaying)
 					{
@@ -231,8 +230,7 @@ public class S3 : MonoBehaviour {
 				Vector3 objPos ;
 				objPos  = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				objPos.z = GameObject.Find("btnback").transform.position.z;
-				bool rt = GameObject.Find("btnback").GetComponent<BoxCollider2D>().bounds.Contains(objPos);
-				if(rt)
+				if(GameObject.Find("btnback").GetComponent<BoxCollider2D>().bounds.Contains(objPos))
 				{
 					iTween.Pause(GameObject.Find("btnback"));
 					backwrd = true;
@@ -347,7 +345,7 @@ public class S3 : MonoBehaviour {
 			}
 		}
 		
-		if(concreateFilling)
+		if(truckMovement)
 		{
 			if(GameObject.Find("truck").transform.position.x<= -9.95f)
 			{
@@ -359,12 +357,12 @@ public class S3 : MonoBehaviour {
 			}else
 			{
 				step9();
-				concreateFilling = false;
+				truckMovement = false;
 			}
 			
 		}
 		
-		if(truckMovement)
+		if(concreateFilling)
 		{
 			
 			if(GameObject.Find("concretLayer").GetComponent<tk2dClippedSprite>().ClipRect.width<=1)
@@ -374,7 +372,7 @@ public class S3 : MonoBehaviour {
 				
 			}else
 			{
-				truckMovement = false;
+				concreateFilling = false;
 				step10();
 				
 			}	
