@@ -183,12 +183,12 @@ public class S3 : MonoBehaviour {
 	
 	void playing()
 	{
-		int eff =   Random.Range(1,6);
-		GameObject.Find("P"+eff).GetComponent<ParticleSystem>().Play();
+		int sparkleIndex =   Random.Range(1,6);
+		GameObject.Find("P"+sparkleIndex).GetComponent<ParticleSystem>().Play();
 		
-		int s =  Random.Range(1,14);
+		int soundIndex =  Random.Range(1,14);
 		
-		GameObject.Find("A"+s).GetComponent<AudioSource>().Play();
+		GameObject.Find("A"+soundIndex).GetComponent<AudioSource>().Play();
 		GameObject.Find("task_sound").GetComponent<AudioSource>().Play();
 	}
 	

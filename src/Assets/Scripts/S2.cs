@@ -41,10 +41,10 @@ public class S2 : MonoBehaviour
 
 		private void playing ()
 		{
-				int rand = UnityEngine.Random.Range (1, 6);
-				GameObject.Find ("P" + rand).GetComponent<ParticleSystem> ().Play ();
-				int rand1 = UnityEngine.Random.Range (1, 14);
-				GameObject.Find ("A" + rand1).GetComponent<AudioSource> ().Play ();
+				int sparkleIndex = UnityEngine.Random.Range (1, 6);
+				GameObject.Find ("P" + sparkleIndex).GetComponent<ParticleSystem> ().Play ();
+				int soundIndex = UnityEngine.Random.Range (1, 14);
+				GameObject.Find ("A" + soundIndex).GetComponent<AudioSource> ().Play ();
 				GameObject.Find ("task_sound").GetComponent<AudioSource> ().Play ();
 		}
 

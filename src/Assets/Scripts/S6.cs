@@ -60,10 +60,10 @@ public class S6 : MonoBehaviour {
 
 	void  playing ()
 	{
-		int a = UnityEngine.Random.Range(1, 6);
-		GameObject.Find("P" + a).GetComponent<ParticleSystem>().Play();
-		int b = UnityEngine.Random.Range(1, 14);
-		GameObject.Find("A" + b).GetComponent<AudioSource>().Play();
+		int sparkleIndex = UnityEngine.Random.Range(1, 6);
+		GameObject.Find("P" + sparkleIndex).GetComponent<ParticleSystem>().Play();
+		int soundIndex = UnityEngine.Random.Range(1, 14);
+		GameObject.Find("A" + soundIndex).GetComponent<AudioSource>().Play();
 		GameObject.Find("task_sound").GetComponent<AudioSource>().Play();
 	}
 

@@ -15,10 +15,10 @@ public class S8 : MonoBehaviour
     }
     void playing()
     {
-        int i = Random.Range(1, 6);
-        GameObject.Find("P" + i).GetComponent<ParticleSystem>().Play();
-        int j = Random.Range(1, 14);
-        GameObject.Find("A" + j).GetComponent<AudioSource>().Play();
+        int sparkleIndex = Random.Range(1, 6);
+        GameObject.Find("P" + sparkleIndex).GetComponent<ParticleSystem>().Play();
+        int soundIndex = Random.Range(1, 14);
+        GameObject.Find("A" + soundIndex).GetComponent<AudioSource>().Play();
         GameObject.Find("task_sound").GetComponent<AudioSource>().Play();
 
     }
