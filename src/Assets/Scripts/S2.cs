@@ -48,12 +48,12 @@ public class S2 : MonoBehaviour
 				GameObject.Find ("task_sound").GetComponent<AudioSource> ().Play ();
 		}
 
-		public void step3a (float a)
+		public void step3a (float x)
 		{
 				playing ();
 				GameObject.Find ("tyreb").GetComponent<tk2dSpriteAnimator> ().Play ();
 				GameObject.Find ("truck_sound").GetComponent<AudioSource> ().Play ();
-				iTween.MoveTo (GameObject.Find ("crane"), iTween.Hash ("x", a, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "step3b", "oncompletetarget", gameObject)); 
+				iTween.MoveTo (GameObject.Find ("crane"), iTween.Hash ("x", x, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "step3b", "oncompletetarget", gameObject)); 
 		}
 
 		private void step3b ()

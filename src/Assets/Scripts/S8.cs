@@ -89,12 +89,12 @@ public class S8 : MonoBehaviour
     {
         Application.LoadLevel("S9");
     }
-    void grid_buttons(bool a)
+    void grid_buttons(bool enable)
     {
         for (int i = 1; i <= 3; i++)
         {
-            GameObject.Find("g" + i).GetComponent<tk2dButton>().enabled = a;
-            if (a)
+            GameObject.Find("g" + i).GetComponent<tk2dButton>().enabled = enable;
+            if (enable)
             {
                 GameObject.Find("g" + i).GetComponent<Animator>().enabled=true;
             }
@@ -106,12 +106,12 @@ public class S8 : MonoBehaviour
             
         }
     }
-     void item_buttons(bool b)
+     void item_buttons(bool enable)
     {
         for (int i = 1; i <= 5; i++)
         {
-            GameObject.Find("item" + i).GetComponent<tk2dButton>().enabled = b;
-            if (b)
+            GameObject.Find("item" + i).GetComponent<tk2dButton>().enabled = enable;
+            if (enable)
             {
                 iTween.Resume(GameObject.Find("item"+i));
             }
