@@ -311,9 +311,3 @@ namespace UnityEngine
         public static void LoadLevel(string name) { requested = name; }
     }
 }
-
-namespace UnityEngine.UI
-{
-    // S6 names this namespace and uses nothing from it.
-    internal class Graphic { }
-}

@@ -1,12 +1,7 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class S6 : MonoBehaviour {
-
-	public S6()
-	{
-	}
 
 	// Use this for initialization
 	void  Start ()

@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class S7 : MonoBehaviour {
 
-	public S7()
-	{
-	}
-
 	// Use this for initialization
 	void  Start ()
 	{
